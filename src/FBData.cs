@@ -23,6 +23,13 @@
         public static string INVITE_DATA = "Invite";
         public static string BRAG_DATA = "Brag";
 
+        /// <summary>
+        /// Default title and message of an invite sent through FacebookManager.CallFBSendInvite.
+        /// Constants, since they are default parameter values.
+        /// </summary>
+        public const string INVITE_TITLE = "Play Clumsy Golf with me!";
+        public const string INVITE_MESSAGE = "Can you beat my score in Clumsy Golf?";
+
         //Create a post
         public static FBPost CreatePost ( int score, int characterID, LanguageManager.LanguageID language, bool isHighScore )
         {

@@ -569,7 +569,7 @@ public class GameManager : Manager {
 				else {
 					// The first clock set drifts vertically at 30 units per second and reverses at
 					// local y 15 and 0. MAX_HEIGHT_INCREASE only supplies the number 15 here.
-					m_clockSet1.position = new Vector3(m_clockSet1.position.x, m_clockSet1.position.y + CLOUD_SPEED * m_clockDirectionA * 0.75f * dt, m_cloudSet1.transform.position.z);
+					m_clockSet1.position = new Vector3(m_clockSet1.position.x, m_clockSet1.position.y + CLOUD_SPEED * m_clockDirectionA * 0.75f * dt, m_clockSet1.position.z);
 					
 					if (m_clockDirectionA > 0.0f) {
 						if (m_clockSet1.transform.localPosition.y > MAX_HEIGHT_INCREASE) {
@@ -847,7 +847,7 @@ public class GameManager : Manager {
 					m_lionForestSwing.SetActive(true);
 					m_characterAnimation = 0.15f;
 					
-					m_ball.transform.position = new Vector3(m_ball.transform.position.x, BALL_GROUND_POS_Y, m_ball.transform.position.z);
+					m_ball.transform.position = new Vector3(m_ball.transform.position.x, BALL_GROUND_POS_Y * m_defaultScale.y, m_ball.transform.position.z);
 					
 					// The last-chance offer needs at least 5 bounces, must not have been used yet
 					// this run, and passes a 30% roll. Random.Range with ints excludes the upper

@@ -1,7 +1,5 @@
 using UnityEngine;
-using UnityEngine.Internal;
 
-using PRIRORA.Misc;
 
 using PRIRORA.UI;
 

@@ -156,6 +156,14 @@ public class Manager {
         m_children = null;
     }
 
+    public static void Destroy(Object obj) {
+        Object.Destroy(obj);
+    }
+
+    public static Object Instantiate(Object original) {
+        return Object.Instantiate(original);
+    }
+
     public bool HasInitialized() {
         // Ready only when this node and every child below it report ready.
         if (_HasInitialized()) {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using PRIRORA.UI;
 
 public class OptionsManager : Manager
@@ -146,7 +145,7 @@ public class OptionsManager : Manager
         break;
       case LanguageManager.LanguageID.Fra:
       case LanguageManager.LanguageID.Ger:
-      case LanguageManager.LanguageID.Cnt:
+      case LanguageManager.LanguageID.Size:
       default:
         m_optionsScreenObj = ResourceLoader.GetResource(PrefabID.OtherOptionsScreen);
         break;

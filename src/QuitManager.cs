@@ -64,7 +64,7 @@ public class QuitManager : Manager
         break;
       case LanguageManager.LanguageID.Fra:
       case LanguageManager.LanguageID.Ger:
-      case LanguageManager.LanguageID.Cnt:
+      case LanguageManager.LanguageID.Size:
       default:
         m_quitObject = ResourceLoader.GetResource(PrefabID.OtherQuitConfirm);
         break;

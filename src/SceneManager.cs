@@ -26,7 +26,7 @@ public class SceneManager : Manager
 	protected override void _Initialize(params object[] param)
 	{
 		// The first scene is pushed as a child of nothing, so m_stackIndex becomes 1.
-		SetCurrentSceneChild<LoadingScene>();
+		SetCurrentSceneChild<SplashScene>();
 		s_instance = this;
 		m_hasInitialized = true;
 	}

@@ -1351,9 +1351,7 @@ public class ShopManager : Manager
 	}
 	private void OnOverCoins()
 	{
-		// The greater-or-equal test here differs from the less-or-equal test used elsewhere. When
-		// cost equals gold, the hover shows the grey sprite even though the press would succeed.
-		if (GameParam.goldCost [m_currentCharacterIndex] >= GameManager.Instance.Gold)
+		if (GameParam.goldCost [m_currentCharacterIndex] > GameManager.Instance.Gold)
 		{
 			m_equipObj.transform.FindChild ("gold").GetComponent<SpriteRenderer>().sprite = ResourceLoader.GetResource(SpriteID.GreyButton);
 		}
@@ -1367,7 +1365,7 @@ public class ShopManager : Manager
 	}
 	private void OnOffCoins()
 	{
-		if (GameParam.goldCost [m_currentCharacterIndex] >= GameManager.Instance.Gold)
+		if (GameParam.goldCost [m_currentCharacterIndex] > GameManager.Instance.Gold)
 		{
 			m_equipObj.transform.FindChild ("gold").GetComponent<SpriteRenderer>().sprite = ResourceLoader.GetResource(SpriteID.GreyButton);
 		}

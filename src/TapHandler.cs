@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using PRIRORA.Misc;
 
 /// <summary>
 /// This class handles generic tap/click events

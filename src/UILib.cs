@@ -63,7 +63,7 @@ public static class UILib
     /// Returns null and registers nothing when there is no root, scene manager, current scene or
     /// scene UIManager. The other Add helpers follow the same rule.
     /// </summary>
-    public static UIButton AddDefaultButton(Transform buttonRoot, UIButton.ButtonDelegate onSuccess)
+    public static UIButton AddDefaultButton(this Transform buttonRoot, UIButton.ButtonDelegate onSuccess)
     {
         if (buttonRoot == null || SceneManager.Instance == null)
             return null;
@@ -98,7 +98,7 @@ public static class UILib
         return s;
     }
 
-    public static UIButton AddExternalLinkButton(Transform buttonRoot, UIButton.ButtonDelegate onSuccess)
+    public static UIButton AddExternalLinkButton(this Transform buttonRoot, UIButton.ButtonDelegate onSuccess)
     {
         if (buttonRoot == null || SceneManager.Instance == null)
             return null;

@@ -6,7 +6,7 @@ namespace PRIRORA.Analytics
     /// Base for analytics services; the default event methods do nothing, so a platform only
     /// reports what it overrides.
     /// </summary>
-    public abstract class AnalyticsPlatformBase : PRIRORA.Manager {
+    public abstract class AnalyticsPlatformBase : Manager {
 
         public string android_ID
         {

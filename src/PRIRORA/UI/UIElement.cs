@@ -118,6 +118,11 @@ namespace PRIRORA.UI
 			}
 		}
 
+		public T GetComponent<T>() where T : Component
+		{
+			return m_transform.GetComponent<T>();
+		}
+
 		#endregion
 
 		

@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using PRIRORA.UI;
+using UnityEngine;
+using Xunit;
+
+// The game keeps its state in statics, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Boots the game through the player's own setup and drives it the way the player does.
+/// </summary>
+static class TestGame
+{
+    public static StringWriter Log;
+
+    public static string NewDataDir()
+    {
+        return Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+    }
+
+    /// <summary>
+    /// Boots the game in the folder and runs it to the title screen of a new game scene.
+    /// </summary>
+    public static void Boot(string dataDir = null)
+    {
+        Log = new StringWriter();
+        EngineHost.Output = Log;
+        GameScene previous = GameScene.m_scene;
+        Player.Boot(dataDir ?? NewDataDir());
+        RunUntil(() => GameScene.m_scene != previous && SceneManager.Instance.CurrentScene == GameScene.m_scene
+                       && GameScene.m_scene.HasInitialized(), 20.0f);
+    }
+
+    public static void RunUntil(Func<bool> done, float maxSeconds = 10.0f)
+    {
+        for (float t = 0.0f; !done(); t += Time.deltaTime)
+        {
+            Assert.True(t < maxSeconds, "timed out; log:\n" + Log);
+            EngineHost.Step();
+        }
+    }
+
+    /// <summary>
+    /// Taps the object where the player's screen command shows it.
+    /// </summary>
+    public static void Tap(Transform t)
+    {
+        Vector3 p = UICamera.Instance.camera.WorldToScreenPoint(t.position);
+        Player.Tap(p.x, p.y);
+    }
+
+    public static void Tap(GameObject screen, string path)
+    {
+        Transform t = screen.transform.FindChild(path);
+        Assert.NotNull(t);
+        Tap(t);
+    }
+}
