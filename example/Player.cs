@@ -44,7 +44,7 @@ public static class Player
     {
         EngineHost.Step();
         Scene scene = (SceneManager.Instance != null) ? SceneManager.Instance.CurrentScene : null;
-        if (scene != s_shownScene && scene != null && scene.HasInitialized())
+        if (scene != s_shownScene && scene != null && scene.Root != null && scene.HasInitialized())
         {
             s_shownScene = scene;
             EngineHost.Output.WriteLine("[Scene] " + scene);

@@ -92,56 +92,24 @@ public static class GameParam
         TextParam.ClockEffectText(LanguageID.Eng)
     };
 
-    private static bool[] s_unlockedCharacters = null;
+    /// <summary>
+    /// Which characters the player owns, loaded by Init. Callers change the entries in place and
+    /// hand this array to DataManager.SaveUnlockedChars.
+    /// </summary>
+    public static bool[] unlockedCharacters = null;
 
     #endregion -- variables --
-
-    #region -- getters/setters --
-
-    /// <summary>
-    /// Which characters the player owns. Loaded by Init, or on first use if Init has not run yet.
-    /// Callers change the entries in place and hand this array to DataManager.SaveUnlockedChars.
-    /// </summary>
-    public static bool[] unlockedCharacters
-    {
-        get
-        {
-            if (s_unlockedCharacters == null)
-            {
-                Init();
-            }
-            return s_unlockedCharacters;
-        }
-    }
-
-    #endregion -- getters/setters --
 
     #region -- functions --
 
     /// <summary>
-    /// Reloads the unlocked characters from the data DataManager loaded from the device, so an
-    /// unlock saved before a restart is kept. The starter character is always unlocked. Without a
-    /// DataManager only the starter is.
+    /// Takes the unlocked characters DataManager loaded from the device, so an unlock saved before
+    /// a restart is kept. The starter character is always unlocked.
     /// </summary>
     public static void Init()
     {
-        bool[] unlocked = new bool[CHARACTER_COUNT];
-
-        if (DataManager.Instance != null)
-        {
-            bool[] saved = DataManager.Instance.GetUnlockedChars();
-            if (saved != null)
-            {
-                for (int i = 0; i < saved.Length && i < CHARACTER_COUNT; i++)
-                {
-                    unlocked[i] = saved[i];
-                }
-            }
-        }
-
-        unlocked[STARTER_CHARACTER] = true;
-
-        s_unlockedCharacters = unlocked;
+        unlockedCharacters = (bool[])DataManager.Instance.GetUnlockedChars().Clone();
+        unlockedCharacters[STARTER_CHARACTER] = true;
     }
 
     #endregion -- functions --

@@ -1,6 +1,11 @@
 using System;
 using System.IO;
+using Facebook;
+using FlurryAnalytics;
+using GooglePlayGames;
+using MATSDK;
 using PRIRORA.UI;
+using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
@@ -26,6 +31,13 @@ static class TestGame
     {
         Log = new StringWriter();
         EngineHost.Output = Log;
+        // The stand-ins keep their state in statics too: each boot starts them afresh.
+        HeyzapAds.StandInReset();
+        FB.StandInReset();
+        SoomlaStore.StandInReset();
+        PlayGamesPlatform.StandInReset();
+        Flurry.StandInReset();
+        MATBinding.StandInReset();
         GameScene previous = GameScene.m_scene;
         Player.Boot(dataDir ?? NewDataDir());
         RunUntil(() => GameScene.m_scene != previous && SceneManager.Instance.CurrentScene == GameScene.m_scene
@@ -37,7 +49,7 @@ static class TestGame
         for (float t = 0.0f; !done(); t += Time.deltaTime)
         {
             Assert.True(t < maxSeconds, "timed out; log:\n" + Log);
-            EngineHost.Step();
+            Player.Step();
         }
     }
 
