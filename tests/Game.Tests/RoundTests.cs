@@ -1,0 +1,173 @@
+using System.Text.RegularExpressions;
+using GooglePlayGames;
+using PRIRORA.Ads;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Issue 5: a round, the last chance and the results screen, played through the game as the
+/// player boots it.
+/// </summary>
+public class RoundTests
+{
+    static GameManager Game { get { return GameManager.Instance; } }
+
+    static Transform Ball { get { return GameObject.Find("ball-lowres(Clone)").transform; } }
+
+    /// <summary>
+    /// Play on the title, then runs the scroll until the round starts.
+    /// </summary>
+    static void StartRound()
+    {
+        Player.Run(0.5f);
+        TestGame.Tap(TitleManager.Instance.TitleObj, "play");
+        TestGame.RunUntil(() => Game.CurrentState == GameManager.State.GAME);
+    }
+
+    /// <summary>
+    /// Runs until the ball falls below the height given (world units before the aspect scale).
+    /// </summary>
+    static void FallTo(float height)
+    {
+        float prev = Ball.position.y;
+        TestGame.RunUntil(() =>
+        {
+            float y = Ball.position.y;
+            bool done = y < prev && y < height * Main.Instance.AspectScale.y;
+            prev = y;
+            return done;
+        }, 3.0f);
+    }
+
+    /// <summary>
+    /// Taps the play field while the falling ball is in the hit window (-525 to -485).
+    /// </summary>
+    static void Bounce()
+    {
+        FallTo(-490.0f);
+        Player.Tap(400.0f, 400.0f);
+    }
+
+    /// <summary>
+    /// Runs until the results screen takes taps, and returns its layout.
+    /// </summary>
+    static GameObject WaitForResults()
+    {
+        TestGame.RunUntil(() =>
+        {
+            Scene s = SceneManager.Instance.CurrentScene;
+            return s is ResultsScene && s.Root != null && s.HasInitialized();
+        });
+        Player.Run(0.1f);
+        return SceneManager.Instance.CurrentScene.Root.transform.GetChild(0).gameObject;
+    }
+
+    static string Text(GameObject o, string path)
+    {
+        return o.transform.FindChild(path).GetComponent<TextMesh>().text;
+    }
+
+    [Fact]
+    public void ARoundScoresTheTapsInTheWindowAndEndsOnAMissWithTheResults()
+    {
+        string dir = TestGame.NewDataDir();
+        TestGame.Boot(dir);
+        StartRound();
+
+        Player.Tap(400.0f, 400.0f);    // the first tap only launches the ball
+        Assert.Equal(0, Game.BounceCount);
+        for (int i = 0; i < 3; i++)
+        {
+            Bounce();
+        }
+        FallTo(-400.0f);               // a tap above the window does not bounce
+        Player.Tap(400.0f, 400.0f);
+        Assert.Equal(3, Game.BounceCount);
+        Assert.Equal(3, Regex.Matches(TestGame.Log.ToString(), "play SFX-ballbounce").Count);
+
+        GameObject results = WaitForResults();
+        Assert.Equal(GameManager.BallPosition.GAMEOVER, Game.BallPos);
+        Assert.Equal("3", Text(results, "frame/score"));
+        Assert.Equal("3", Text(results, "coins/text"));
+
+        TestGame.Boot(dir);
+        Assert.Equal(3, DataManager.Instance.GetCoins());
+        Assert.Equal(3, DataManager.Instance.GetHighScore());
+    }
+
+    [Fact]
+    public void YesOnTheLastChanceContinuesTheRoundWithTheScoreKept()
+    {
+        TestGame.Boot();
+        StartRound();
+        // The chance comes on a 30% roll once a rewarded video is ready, so rounds are replayed
+        // until it shows.
+        for (int round = 0; Game.CurrentState != GameManager.State.CHANCE; round++)
+        {
+            Assert.True(round < 40, "no last chance in 40 rounds");
+            if (round > 0)
+            {
+                TestGame.Tap(WaitForResults(), "play");
+                Player.Run(0.5f);      // the swing pose of the miss still blocks taps
+            }
+            Player.Tap(400.0f, 400.0f);
+            for (int i = 0; i < 5; i++)
+            {
+                Bounce();
+            }
+            TestGame.RunUntil(() => Game.CurrentState != GameManager.State.GAME);
+        }
+
+        TestGame.Tap(GameObject.Find("LastChance(Clone)"), "yes");
+        TestGame.RunUntil(() => Game.CurrentState == GameManager.State.LAST_CHANCE_CONFIRMATION);
+        Player.Tap(400.0f, 400.0f);    // taps the confirmation away
+        Assert.Equal(GameManager.State.GAME, Game.CurrentState);
+        Assert.Equal(5, Game.BounceCount);
+
+        Player.Run(0.5f);
+        Player.Tap(400.0f, 400.0f);
+        Bounce();
+        Assert.Equal(6, Game.BounceCount);
+    }
+
+    [Fact]
+    public void TheVideoForCoinsAddsTheCoinsAndSavesThem()
+    {
+        string dir = TestGame.NewDataDir();
+        TestGame.Boot(dir);
+        StartRound();
+        Player.Tap(400.0f, 400.0f);
+        Bounce();
+        GameObject results = WaitForResults();
+        TestGame.RunUntil(() => AdManager.Instance.IsAdAvailable(AdType.Rewarded_Video));
+
+        TestGame.Tap(results, "ad");
+        TestGame.RunUntil(() => Game.CurrentState == GameManager.State.AD_CONFIRMATION);
+        int reward = Game.Gold - 1;
+        Assert.InRange(reward, 15, 35);
+        Assert.Equal(0, reward % 5);
+        Player.Tap(400.0f, 400.0f);    // back to the results
+        Assert.Equal((1 + reward).ToString(), Text(WaitForResults(), "coins/text"));
+
+        TestGame.Boot(dir);
+        Assert.Equal(1 + reward, DataManager.Instance.GetCoins());
+    }
+
+    [Fact]
+    public void TheFacebookButtonLogsInPostsAndReportsTheAchievement()
+    {
+        TestGame.Boot();
+        StartRound();
+        Player.Tap(400.0f, 400.0f);
+        Bounce();
+        GameObject results = WaitForResults();
+        Assert.False(FB.IsLoggedIn);
+
+        TestGame.Tap(results, "fb");
+        TestGame.RunUntil(() => FB.StandInRequests.Count > 0);
+        Assert.True(FB.IsLoggedIn);
+        Assert.Contains("of 1 in", Assert.Single(FB.StandInRequests));
+        Assert.Contains(PlayGamesPlatform.ReportedProgress,
+                        p => p.Key == SocialData.ToKey(SocialData.Achievement.Social_Golfer));
+    }
+}
