@@ -20,7 +20,7 @@ public class RoundTests
     static void StartRound()
     {
         Player.Run(0.5f);
-        TestGame.Tap(TitleManager.Instance.TitleObj, "play");
+        TestGame.Tap(TitleManager.Instance.TitleObj.transform.FindChild("play"));
         TestGame.RunUntil(() => Game.CurrentState == GameManager.State.GAME);
     }
 
@@ -48,25 +48,6 @@ public class RoundTests
         Player.Tap(400.0f, 400.0f);
     }
 
-    /// <summary>
-    /// Runs until the results screen takes taps, and returns its layout.
-    /// </summary>
-    static GameObject WaitForResults()
-    {
-        TestGame.RunUntil(() =>
-        {
-            Scene s = SceneManager.Instance.CurrentScene;
-            return s is ResultsScene && s.Root != null && s.HasInitialized();
-        });
-        Player.Run(0.1f);
-        return SceneManager.Instance.CurrentScene.Root.transform.GetChild(0).gameObject;
-    }
-
-    static string Text(GameObject o, string path)
-    {
-        return o.transform.FindChild(path).GetComponent<TextMesh>().text;
-    }
-
     [Fact]
     public void ARoundScoresTheTapsInTheWindowAndEndsOnAMissWithTheResults()
     {
@@ -85,10 +66,10 @@ public class RoundTests
         Assert.Equal(3, Game.BounceCount);
         Assert.Equal(3, Regex.Matches(TestGame.Log.ToString(), "play SFX-ballbounce").Count);
 
-        GameObject results = WaitForResults();
+        Transform results = TestGame.Shown<ResultsScene>();
         Assert.Equal(GameManager.BallPosition.GAMEOVER, Game.BallPos);
-        Assert.Equal("3", Text(results, "frame/score"));
-        Assert.Equal("3", Text(results, "coins/text"));
+        Assert.Equal("3", TestGame.Text(results, "frame/score"));
+        Assert.Equal("3", TestGame.Text(results, "coins/text"));
 
         TestGame.Boot(dir);
         Assert.Equal(3, DataManager.Instance.GetCoins());
@@ -107,7 +88,7 @@ public class RoundTests
             Assert.True(round < 40, "no last chance in 40 rounds");
             if (round > 0)
             {
-                TestGame.Tap(WaitForResults(), "play");
+                TestGame.Tap(TestGame.Shown<ResultsScene>().FindChild("play"));
                 Player.Run(0.5f);      // the swing pose of the miss still blocks taps
             }
             Player.Tap(400.0f, 400.0f);
@@ -118,7 +99,7 @@ public class RoundTests
             TestGame.RunUntil(() => Game.CurrentState != GameManager.State.GAME);
         }
 
-        TestGame.Tap(GameObject.Find("LastChance(Clone)"), "yes");
+        TestGame.Tap(GameObject.Find("LastChance(Clone)").transform.FindChild("yes"));
         TestGame.RunUntil(() => Game.CurrentState == GameManager.State.LAST_CHANCE_CONFIRMATION);
         Player.Tap(400.0f, 400.0f);    // taps the confirmation away
         Assert.Equal(GameManager.State.GAME, Game.CurrentState);
@@ -138,16 +119,16 @@ public class RoundTests
         StartRound();
         Player.Tap(400.0f, 400.0f);
         Bounce();
-        GameObject results = WaitForResults();
+        Transform results = TestGame.Shown<ResultsScene>();
         TestGame.RunUntil(() => AdManager.Instance.IsAdAvailable(AdType.Rewarded_Video));
 
-        TestGame.Tap(results, "ad");
+        TestGame.Tap(results.FindChild("ad"));
         TestGame.RunUntil(() => Game.CurrentState == GameManager.State.AD_CONFIRMATION);
         int reward = Game.Gold - 1;
         Assert.InRange(reward, 15, 35);
         Assert.Equal(0, reward % 5);
         Player.Tap(400.0f, 400.0f);    // back to the results
-        Assert.Equal((1 + reward).ToString(), Text(WaitForResults(), "coins/text"));
+        Assert.Equal((1 + reward).ToString(), TestGame.Text(TestGame.Shown<ResultsScene>(), "coins/text"));
 
         TestGame.Boot(dir);
         Assert.Equal(1 + reward, DataManager.Instance.GetCoins());
@@ -160,10 +141,10 @@ public class RoundTests
         StartRound();
         Player.Tap(400.0f, 400.0f);
         Bounce();
-        GameObject results = WaitForResults();
+        Transform results = TestGame.Shown<ResultsScene>();
         Assert.False(FB.IsLoggedIn);
 
-        TestGame.Tap(results, "fb");
+        TestGame.Tap(results.FindChild("fb"));
         TestGame.RunUntil(() => FB.StandInRequests.Count > 0);
         Assert.True(FB.IsLoggedIn);
         Assert.Contains("of 1 in", Assert.Single(FB.StandInRequests));

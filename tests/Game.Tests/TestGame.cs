@@ -42,6 +42,26 @@ static class TestGame
         Player.Boot(dataDir ?? NewDataDir());
         RunUntil(() => GameScene.m_scene != previous && SceneManager.Instance.CurrentScene == GameScene.m_scene
                        && GameScene.m_scene.HasInitialized(), 20.0f);
+        // The scene manager runs a scene from the frame after it has initialized; a tap before
+        // that is lost.
+        Player.Run(0.1f);
+    }
+
+    /// <summary>
+    /// Runs until a T is the initialized, running scene on screen and returns its first screen
+    /// object.
+    /// </summary>
+    public static Transform Shown<T>() where T : Scene
+    {
+        RunUntil(() => SceneManager.Instance.CurrentScene is T && SceneManager.Instance.CurrentScene.Root != null
+                       && SceneManager.Instance.CurrentScene.HasInitialized());
+        Player.Run(0.1f);
+        return SceneManager.Instance.CurrentScene.Root.transform.GetChild(0);
+    }
+
+    public static string Text(Transform screen, string path)
+    {
+        return screen.FindChild(path).GetComponent<TextMesh>().text;
     }
 
     public static void RunUntil(Func<bool> done, float maxSeconds = 10.0f)
@@ -60,12 +80,5 @@ static class TestGame
     {
         Vector3 p = UICamera.Instance.camera.WorldToScreenPoint(t.position);
         Player.Tap(p.x, p.y);
-    }
-
-    public static void Tap(GameObject screen, string path)
-    {
-        Transform t = screen.transform.FindChild(path);
-        Assert.NotNull(t);
-        Tap(t);
     }
 }
