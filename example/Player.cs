@@ -117,7 +117,7 @@ public static class Player
         SpriteRenderer sprite = Array.Find(t.gameObject.GetComponentsInChildren<SpriteRenderer>(), c => c.gameObject == t.gameObject);
         if (text != null)
         {
-            sb.Append(" text \"").Append(text.text).Append('"');
+            sb.Append(" text \"").Append(text.text.Replace("\n", "\\n")).Append('"');
         }
         else if (sprite != null && sprite.sprite != null)
         {

@@ -19,7 +19,6 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public float volume = 1f;
-        public bool mute;
         public bool playOnAwake = true;
         public float time;
         bool m_playing;

@@ -29,12 +29,6 @@ namespace UnityEngine
             QuitRequested = false;
         }
 
-        public static void SetScreenSize(int width, int height)
-        {
-            Screen.width = width;
-            Screen.height = height;
-        }
-
         public static void Step()
         {
             Engine.Step();
