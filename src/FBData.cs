@@ -27,8 +27,8 @@
         /// Default title and message of an invite sent through FacebookManager.CallFBSendInvite.
         /// Constants, since they are default parameter values.
         /// </summary>
-        public const string INVITE_TITLE = "Play Clumsy Golf with me!";
-        public const string INVITE_MESSAGE = "Can you beat my score in Clumsy Golf?";
+        public const string INVITE_TITLE = "Play with me!";
+        public const string INVITE_MESSAGE = "Can you beat my score?";
 
         //Create a post
         public static FBPost CreatePost ( int score, int characterID, LanguageManager.LanguageID language, bool isHighScore )

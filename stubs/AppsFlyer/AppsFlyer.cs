@@ -13,7 +13,7 @@ namespace AppsFlyerSDK
 
     public static class AppsFlyer
     {
-        /// <summary>Readable record: each call as text, e.g. "setAppID com.example.clumsyGolf", in order.</summary>
+        /// <summary>Readable record: each call as text, in order.</summary>
         public static readonly List<string> Calls = new List<string>();
 
         public static void setAppsFlyerKey(string key)

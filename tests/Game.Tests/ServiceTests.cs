@@ -48,7 +48,8 @@ public class ServiceTests
         EngineHost.Run(0.1f);
         Assert.Empty(bought);
 
-        StoreInventory.GiveItem("clumsygolf_character_05", 1);
+        // Goods hold characters 1 to 19, so the fourth is character 4.
+        StoreInventory.GiveItem(new SoomlaStoreAssets().GetGoods()[3].ItemId, 1);
         SoomlaIAPManager.Instance.BuyItem(4, id => bought.Add(id));
         Assert.Equal(new[] { 4 }, bought);
     }
