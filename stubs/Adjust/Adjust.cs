@@ -66,12 +66,8 @@ namespace com.adjust.sdk
         /// <summary>Readable record: every event passed to trackEvent, in order.</summary>
         public static readonly List<AdjustEvent> TrackedEvents = new List<AdjustEvent>();
 
-        /// <summary>The config passed to start, or null before start.</summary>
-        public static AdjustConfig StartedWith { get; private set; }
-
         public static void start(AdjustConfig config)
         {
-            StartedWith = config;
             _Print("start " + (config != null ? config.AppToken + " (" + config.Environment + ")" : "(no config)"));
         }
 
@@ -86,13 +82,6 @@ namespace com.adjust.sdk
             foreach (KeyValuePair<string, string> pair in adjustEvent.CallbackParameters)
                 parts.Add(pair.Key + "=" + pair.Value);
             _Print("event " + adjustEvent.EventToken + (parts.Count > 0 ? " {" + string.Join(", ", parts) + "}" : string.Empty));
-        }
-
-        /// <summary>Test helper: forgets the start config and the tracked events.</summary>
-        public static void StandInReset()
-        {
-            StartedWith = null;
-            TrackedEvents.Clear();
         }
 
         private static void _Print(string line)

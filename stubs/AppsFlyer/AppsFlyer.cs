@@ -31,12 +31,6 @@ namespace AppsFlyerSDK
             _Record("loadConversionData " + callbackObject + "." + callbackMethod);
         }
 
-        /// <summary>Test helper: forgets the recorded calls.</summary>
-        public static void StandInReset()
-        {
-            Calls.Clear();
-        }
-
         private static void _Record(string call)
         {
             Calls.Add(call);

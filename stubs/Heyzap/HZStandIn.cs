@@ -88,15 +88,8 @@ internal class HZStandInFormat
         tag = tag ?? "default";
         HZStandIn.Later(() =>
         {
-            if (HeyzapAds.StandInFetchFails)
-            {
-                _Report("fetch_failed", tag);
-            }
-            else
-            {
-                m_available.Add(tag);
-                _Report("available", tag);
-            }
+            m_available.Add(tag);
+            _Report("available", tag);
         });
     }
 

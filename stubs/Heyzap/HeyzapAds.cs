@@ -1,7 +1,6 @@
 // Stand-in for the Heyzap ads SDK: HeyzapAds (start, remote data, test suite). There is no ad
 // network here: fetched ads become "available" on a later frame and shown ads report "show", then
-// their result and "hide" (see HZStandIn.cs). A test picks the outcome with StandInShowResult and
-// StandInFetchFails.
+// their result and "hide" (see HZStandIn.cs). A test picks the outcome with StandInShowResult.
 using System.Collections.Generic;
 
 /// <summary>What the stand-in reports when an ad is shown.</summary>
@@ -25,15 +24,8 @@ public static class HeyzapAds
     /// <summary>Test knob: the outcome of every later show. Default Complete.</summary>
     public static HZStandInResult StandInShowResult = HZStandInResult.Complete;
 
-    /// <summary>Test knob: when true, fetch reports "fetch_failed" instead of "available".</summary>
-    public static bool StandInFetchFails = false;
-
-    /// <summary>The publisher id passed to start, or null before start.</summary>
-    public static string StartedWith { get; private set; }
-
     public static void start(string publisherId, int options)
     {
-        StartedWith = publisherId;
         HZStandIn.Print("start " + publisherId);
     }
 
@@ -53,7 +45,6 @@ public static class HeyzapAds
     public static void StandInReset()
     {
         StandInShowResult = HZStandInResult.Complete;
-        StandInFetchFails = false;
         HZStandIn.Reset();
     }
 }
