@@ -716,6 +716,7 @@ public class DataManager : Manager
     private int _ConvertStars(int stars)
     {
         int value = 0;
+        if (stars == 0) return value;
         if ((stars % 2) == 0) value++;
         if ((stars % 3) == 0) value++;
         if ((stars % 5) == 0) value++;
@@ -813,8 +814,14 @@ public class DataManager : Manager
 
             return true;
         }
-        catch
+        catch (Exception e)
         {
+            if (File.Exists(_Dir))
+            {
+                // A save that exists but cannot be read is kept aside, not written over.
+                Debug.LogException(e);
+                File.Copy(_Dir, _Dir + ".bak", true);
+            }
             Debug.Log("No data found. Creating new save file at " + _Dir);
             SaveToDevice();
             return false;

@@ -21,6 +21,10 @@ public class EncryptionLib {
 
     private static BitArray ExpandKey(BitArray key, int length) {
         int keyInit = key.Count;
+        if (length < keyInit) {
+            key.Length = length;
+            return key;
+        }
         BitArray KeyNot = (BitArray)key.Clone();
         while (length - key.Count >= keyInit) {
             KeyNot.Not();

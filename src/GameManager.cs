@@ -208,6 +208,9 @@ public class GameManager : Manager {
 			// _OnHideAd pause and resume the game sound around the video.
 			AdManager.Instance.ShowRewardedVideoAd(_ContinueForAd, _SkippedAd, _FailedToLoadAd, _OnShowAd, _OnHideAd);
 		}
+		else {
+			_FailedToLoadAd();
+		}
 	}
 	
 	/// <summary>

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class LanguageManager : Manager
 {
-    private LanguageManager s_manager;
+    private static LanguageManager s_manager;
     private Vector3 m_defaultScale = Vector3.one;
 
     /// <summary>
@@ -68,7 +68,7 @@ public class LanguageManager : Manager
     private PRIRORA.UI.UIButton m_indButton;
     private PRIRORA.UI.UIButton m_optionsXButton;
 
-    public LanguageManager Instance { get { return s_manager; } }
+    public static LanguageManager Instance { get { return s_manager; } }
     public LanguageID CurrentLanguage { get { return m_currentLanguage; } }
 
     //==========================================================================

@@ -77,11 +77,11 @@ public class Manager {
         if (child == null) {
             return;
         }
+        // A child moved this way is first detached from its old parent.
+        child.RemoveParent();
         if (m_children == null) {
             m_children = new List<Manager>();
         }
-        // An existing parent is not detached first, so a child moved this way stays in the old
-        // parent's list too.
         child.m_parent = this;
         m_children.Add(child);
     }
@@ -113,11 +113,10 @@ public class Manager {
     public void Update(float dt) {
         _Update(dt);
         if (m_children != null) {
-            // The count is taken once; the null check guards a child that clears this list while
-            // updating.
-            int max = m_children.Count;
-            for (int i = 0; i < max; i++) {
-                if ((m_children != null) && (m_children[i] != null)) {
+            // The count is read on each step; the null check guards a child that clears this list
+            // while updating.
+            for (int i = 0; (m_children != null) && (i < m_children.Count); i++) {
+                if (m_children[i] != null) {
                     m_children[i].Update(dt);
                 }
             }
@@ -149,10 +148,11 @@ public class Manager {
         _Dispose();
         if (m_children != null) {
             for (int i = 0; i < m_children.Count; i++) {
+                m_children[i].m_parent = null;
                 m_children[i].Dispose();
             }
         }
-        m_parent = null;
+        RemoveParent();
         m_children = null;
     }
 

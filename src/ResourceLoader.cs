@@ -48,9 +48,9 @@ public class ResourceLoader : Manager {
             (s_resourceManagerLoadingList == null)) {
             return;
         }
-        // A pack that is already loaded is skipped. A pack still loading is not in the dictionary
-        // yet, so a second request adds a duplicate manager.
-        if (!(s_resourceManagerDictionary.ContainsKey(pack))) {
+        // A pack that is already loaded, or still loading, is skipped.
+        if (!(s_resourceManagerDictionary.ContainsKey(pack)) &&
+            !s_resourceManagerLoadingList.Exists(m => m.GetResourcePack() == pack)) {
             switch (pack) {
                 case ResourcePack.Sample: {
                         manager = new SampleResourceManager();
@@ -97,8 +97,6 @@ public class ResourceLoader : Manager {
                 if (manager != null) {
                     manager.Update(dt);
                     if (manager.HasInitialized()) {
-                        // Add throws if the pack key already exists, e.g. after a duplicate
-                        // request for a pack still loading.
                         s_resourceManagerDictionary.Add(manager.GetResourcePack(), manager);
                         // The index is stepped back after removal; the break right after ends the
                         // loop anyway.

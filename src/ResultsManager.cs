@@ -809,6 +809,10 @@ public class ResultsManager : Manager
                                                    _OnShowAd,
                                                    _OnHideAd);
         }
+        else
+        {
+            _FailedToLoadAd();
+        }
     }
 
     /// <summary>

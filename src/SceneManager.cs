@@ -180,6 +180,7 @@ public class SceneManager : Manager
 		// Resume execution of parent scene without reloading
 		m_currScene = parentScene;
 		m_currScene.Unpause();
+		m_currState = State.RUNNING;
 
 		// Decrement scene stack index
 		m_stackIndex--;
@@ -191,7 +192,7 @@ public class SceneManager : Manager
 		{
 			return;
 		}
-		if (sceneIndex < 0)
+		if (sceneIndex < 1)
 		{
 			return;
 		}

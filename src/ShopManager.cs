@@ -1027,14 +1027,14 @@ public class ShopManager : Manager
 					m_confirmObj = ResourceLoader.GetResource(PrefabID.OtherFailConfirm);
 					break;
 				}
+				// Only a newly loaded popup takes the aspect scale.
+				if(m_confirmObj != null)
+					m_confirmObj.transform.localScale = new Vector3(m_confirmObj.transform.localScale.x *  m_defaultScale.x, m_confirmObj.transform.localScale.y *  m_defaultScale.y, m_confirmObj.transform.localScale.z); // apply aspect scale
 			}
 			if(m_confirmObj == null)
 			{
 				return;
 			}
-			// A popup loaded earlier is scaled again here on every offline press, because this
-			// runs even when m_confirmObj already existed.
-			m_confirmObj.transform.localScale = new Vector3(m_confirmObj.transform.localScale.x *  m_defaultScale.x, m_confirmObj.transform.localScale.y *  m_defaultScale.y, m_confirmObj.transform.localScale.z); // apply aspect scale
 			if(m_confirmObj.transform.FindChild ("text") == null || m_confirmObj.transform.FindChild ("text").GetComponent<TextMesh>() == null)
 			{
 				return;

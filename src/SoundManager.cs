@@ -127,6 +127,7 @@ public class SoundManager : Manager
 		if (audioSource == null)
 		{
 			Debug.Log("BGM prefab: " + id.ToString() + " has no AudioSource");
+			Destroy(newSoundObj);
 			return null;
 		}
 		
@@ -188,6 +189,7 @@ public class SoundManager : Manager
 		if (audioSource == null)
 		{
 			Debug.Log("SFX prefab: " + id.ToString() + " has no AudioSource");
+			Destroy(newSoundObj);
 			return null;
 		}
 		

@@ -51,9 +51,8 @@ public class SoundObject
     {
         get
         {
-            // Paused and stopped use the same test, so a source that has finished reads as paused
-            // too. This is why PlayBGM never reaches its stopped branch.
-            return m_audioSource == null ? true : !IsPlaying;
+            // A paused source keeps its position; a stopped or finished one is back at 0.
+            return m_audioSource == null ? true : !IsPlaying && m_audioSource.time > 0f;
         }
     }
     

@@ -1680,7 +1680,7 @@ public static class TextParam
             case LanguageID.Ind:
                 return "IND";
             default:
-                return "Eng";
+                return "ENG";
         }
     }
     
@@ -2211,7 +2211,7 @@ public static class TextParam
             case LanguageID.Ind:
                 return "VIDEO GAGAL\nDIMUAT";
             default:
-                return "VIDEO FAILED TO LOAD";
+                return "VIDEO FAILED\nTO LOAD";
         }
     }
     

@@ -41,14 +41,13 @@ public static class UILib
         if (UICamera.Instance == null || onScreenShotSuccess == null)
             return;
 
-        // The origin is the offset of the requested centre from the screen centre, not centre
-        // minus half the size. For example, on a 1000x800 screen, a centre of (600,500) gives an
-        // origin of (100,100).
-        Rect screenshotRect = new Rect(screenPosCenter.x - Screen.width * 0.5f, 
-                                       screenPosCenter.y - Screen.height * 0.5f, 
+        // The origin is the requested centre minus half the size. For example, a centre of
+        // (600,500) and a size of (200,100) give an origin of (500,450).
+        Rect screenshotRect = new Rect(screenPosCenter.x - size.x * 0.5f, 
+                                       screenPosCenter.y - size.y * 0.5f, 
                                        size.x, size.y);
         // The width and height are trimmed so the rect ends at the screen edge. With an origin of
-        // 100 on a 1000-wide screen, the width is capped at 900.
+        // 900 on a 1000-wide screen, the width is capped at 100.
         float width = Screen.width - screenshotRect.min.x;
         if (screenshotRect.width > width)
             screenshotRect.width = width;

@@ -1,4 +1,5 @@
 using System.IO;
+using PRIRORA.UI;
 using UnityEngine;
 using Xunit;
 
@@ -9,11 +10,35 @@ public class CoreTests
     /// </summary>
     class ProbeScene : Scene
     {
-        public int pauses, unpauses, disposes;
+        public int inits, pauses, unpauses, disposes;
+        protected override void _InitializeScene(params object[] param) { inits++; }
         protected override bool _HasInitializeScene() { return Root != null; }
         protected override void _PauseScene() { pauses++; }
         protected override void _UnpauseScene() { unpauses++; }
         protected override void _DisposeScene() { disposes++; }
+    }
+
+    /// <summary>
+    /// A manager that leaves its parent while it updates.
+    /// </summary>
+    class Leaver : Manager
+    {
+        protected override void _Update(float dt) { RemoveParent(); }
+    }
+
+    [Fact]
+    public void ManagerTreeMovesAChildAndKeepsUpdatingWhenOneLeaves()
+    {
+        Manager a = new Manager(), b = new Manager();
+        Leaver c = new Leaver(), d = new Leaver();
+        c.SetParent(a);
+        c.SetParent(b);
+        d.SetParent(b);
+        Assert.Null(a.Children);
+
+        b.Update(0.0f);
+        Assert.Null(c.Parent);
+        Assert.Equal(new Manager[] { d }, b.Children);
     }
 
     [Fact]
@@ -24,6 +49,7 @@ public class CoreTests
         Directory.CreateDirectory(EngineHost.DataPath);
 
         DataManager data = UtilityLib.CreateManager<DataManager>(new Manager());
+        Assert.Equal(0, data.TotalStars);
         data.SaveCoins(123);
         data.SaveHighScore(45);
         data.SaveLanguageIndex((int)LanguageManager.LanguageID.Kor);
@@ -40,6 +66,17 @@ public class CoreTests
         Assert.False(read.GetSoundOn());
         Assert.True(read.HasUnlockedChar(7));
         Assert.False(read.HasUnlockedChar(8));
+
+        // Data shorter than the keys round-trips too.
+        byte[] small = { 1, 2, 3 };
+        Assert.Equal(small, EncryptionLib.DecryptSaveData(EncryptionLib.EncryptSaveData(small)));
+
+        // A save that cannot be read is kept aside before a new one is written.
+        string file = Assert.Single(Directory.GetFiles(EngineHost.DataPath));
+        byte[] cut = File.ReadAllBytes(file)[..10];
+        File.WriteAllBytes(file, cut);
+        UtilityLib.CreateManager<DataManager>(new Manager());
+        Assert.Equal(cut, File.ReadAllBytes(file + ".bak"));
     }
 
     [Fact]
@@ -50,6 +87,7 @@ public class CoreTests
         Assert.Null(ResourceLoader.GetResource(PrefabID.Ball));
 
         ResourceLoader.LoadResourcePack(ResourcePack.GameScene);
+        ResourceLoader.LoadResourcePack(ResourcePack.GameScene);    // asked again while loading
         Assert.False(ResourceLoader.HasFinishedLoading);
         int frames = 0;
         TestGame.RunUntil(() => { frames++; return ResourceLoader.HasFinishedLoading; });
@@ -82,6 +120,7 @@ public class CoreTests
         ProbeScene replaced = (ProbeScene)scenes.CurrentScene;
         TestGame.RunUntil(() => replaced.HasInitialized());
         Assert.Equal(1, second.disposes);
+        Assert.DoesNotContain(second, first.Children);
         Assert.Equal(depth + 2, scenes.StackIndex);
         Assert.Same(first, replaced.Parent);
 
@@ -89,6 +128,12 @@ public class CoreTests
         Assert.Same(first, scenes.CurrentScene);
         Assert.Equal(1, first.unpauses);
         Assert.Equal(depth + 1, scenes.StackIndex);
+
+        // A child left while it is still loading does not initialize its parent again.
+        scenes.SetCurrentSceneChild<ProbeScene>();
+        scenes.ExitCurrentScene();
+        EngineHost.Run(0.1f);
+        Assert.Equal(1, first.inits);
     }
 
     [Fact]
@@ -118,5 +163,38 @@ public class CoreTests
         Player.Drag(-60.0f + 400.0f, 640.0f, 60.0f + 400.0f, 640.0f);
         Assert.Equal(1, left);
         Assert.Equal(0, right);
+
+        // A button registered as an element is pressed like the others, also with the camera
+        // zoomed out.
+        int element = 0;
+        GameObject c = new GameObject("element");
+        c.AddComponent<BoxCollider2D>().size = new Vector2(100.0f, 100.0f);
+        c.transform.position = new Vector3(0.0f, 300.0f, 0.0f);
+        scene.UIManager.AddUIElement(new UIButton(c.transform, () => element++));
+        TestGame.Tap(c.transform);
+        UICamera.Instance.camera.orthographicSize *= 2.0f;
+        c.transform.position = new Vector3(-300.0f, 300.0f, 0.0f);
+        TestGame.Tap(c.transform);
+        Assert.Equal(2, element);
+
+        // A list of one item is at its start.
+        GameObject list = new GameObject("list");
+        list.AddComponent<BoxCollider2D>();
+        UIScroller scroller = new UIScroller(list.transform, new[] { new GameObject("item").transform },
+                                             UIScroller.ScrollTypes.LEFT_TO_RIGHT);
+        Assert.Equal(0.0f, scroller.PositionPercentage);
+    }
+
+    [Fact]
+    public void EachScreenshotRequestIsAnsweredWithItsOwnCapture()
+    {
+        TestGame.Boot();
+        Texture2D whole = null, part = null;
+        UILib.CreateScreenshot(t => whole = t);
+        TestGame.RunUntil(() => whole != null);
+        UILib.CreateScreenshot(new Vector2(400.0f, 640.0f), new Vector2(100.0f, 100.0f), t => part = t);
+        TestGame.RunUntil(() => part != null);
+        Assert.Equal(800, whole.width);
+        Assert.Equal(100, part.width);
     }
 }

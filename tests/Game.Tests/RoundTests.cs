@@ -76,17 +76,16 @@ public class RoundTests
         Assert.Equal(3, DataManager.Instance.GetHighScore());
     }
 
-    [Fact]
-    public void YesOnTheLastChanceContinuesTheRoundWithTheScoreKept()
+    /// <summary>
+    /// Plays rounds of 5 bounces until the last chance shows. It comes on a 30% roll once a
+    /// rewarded video is ready, so rounds are replayed until it does.
+    /// </summary>
+    static void PlayUntilTheLastChance()
     {
-        TestGame.Boot();
-        StartRound();
-        // The chance comes on a 30% roll once a rewarded video is ready, so rounds are replayed
-        // until it shows.
         for (int round = 0; Game.CurrentState != GameManager.State.CHANCE; round++)
         {
             Assert.True(round < 40, "no last chance in 40 rounds");
-            if (round > 0)
+            if (Game.CurrentState != GameManager.State.GAME)
             {
                 TestGame.Tap(TestGame.Shown<ResultsScene>().FindChild("play"));
                 Player.Run(0.5f);      // the swing pose of the miss still blocks taps
@@ -98,7 +97,23 @@ public class RoundTests
             }
             TestGame.RunUntil(() => Game.CurrentState != GameManager.State.GAME);
         }
+    }
 
+    [Fact]
+    public void YesOnTheLastChanceContinuesTheRoundWithTheScoreKept()
+    {
+        TestGame.Boot();
+        StartRound();
+
+        // A video gone by the time yes is pressed ends the round after a message.
+        PlayUntilTheLastChance();
+        HeyzapAds.StandInReset();
+        TestGame.Tap(GameObject.Find("LastChance(Clone)").transform.FindChild("yes"));
+        Assert.Equal(GameManager.State.LAST_CHANCE_CONFIRMATION_FAILED, Game.CurrentState);
+        Player.Tap(400.0f, 400.0f);
+        TestGame.Shown<ResultsScene>();
+
+        PlayUntilTheLastChance();
         TestGame.Tap(GameObject.Find("LastChance(Clone)").transform.FindChild("yes"));
         TestGame.RunUntil(() => Game.CurrentState == GameManager.State.LAST_CHANCE_CONFIRMATION);
         Player.Tap(400.0f, 400.0f);    // taps the confirmation away
@@ -128,6 +143,15 @@ public class RoundTests
         Assert.InRange(reward, 15, 35);
         Assert.Equal(0, reward % 5);
         Player.Tap(400.0f, 400.0f);    // back to the results
+        results = TestGame.Shown<ResultsScene>();
+        Assert.Equal((1 + reward).ToString(), TestGame.Text(results, "coins/text"));
+
+        // A video gone by the time the button is pressed shows a message, then the results again.
+        Player.Run(1.0f);              // the ad button, leaving the app, blocks taps for a second
+        HeyzapAds.StandInReset();
+        TestGame.Tap(results.FindChild("ad"));
+        Assert.Equal(GameManager.State.AD_CONFIRMATION_FAILED, Game.CurrentState);
+        Player.Tap(400.0f, 400.0f);
         Assert.Equal((1 + reward).ToString(), TestGame.Text(TestGame.Shown<ResultsScene>(), "coins/text"));
 
         TestGame.Boot(dir);

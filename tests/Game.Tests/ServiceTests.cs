@@ -22,9 +22,12 @@ public class ServiceTests
     }
 
     [Fact]
-    public void RewardedVideoRunsTheSuccessOrTheSkipCallback()
+    public void ABannerShowsAndARewardedVideoRunsTheSuccessOrTheSkipCallback()
     {
         TestGame.Boot();
+        Assert.True(AdManager.Instance.ShowBannerAd());
+        Assert.Contains("[Heyzap] show banner", TestGame.Log.ToString());
+
         foreach (HZStandInResult result in new[] { HZStandInResult.Complete, HZStandInResult.Skip })
         {
             HeyzapAds.StandInShowResult = result;

@@ -330,11 +330,12 @@ namespace PRIRORA.Ads
                 if( !adPlatform.IsAdSupported( type ) )
                     return;
 
-                // An ad already cached is not fetched again and the onLoad callback is not stored
-                // or called.
+                // An ad already cached is not fetched again; onLoad is called straight away.
                 if( adPlatform.IsAdAvailable( type ) )
                 {
                     Debug.Log( "Ad is ready!" );
+                    if( onLoad != null )
+                        onLoad();
                     return;
                 }
 

@@ -23,8 +23,6 @@ namespace PRIRORA.Ads
 
         public override void ShowAd( AdType type )
         {
-            // Banner availability is always false below, so this check stops banner ads from ever
-            // being shown through ShowAd.
             if( !IsAdAvailable( type ) )
                 return;
 
@@ -146,7 +144,8 @@ namespace PRIRORA.Ads
                     }
                 case AdType.Banner:
                     {
-                        return false;
+                        // Banners are not fetched ahead; the SDK loads one when it is shown.
+                        return true;
                     }
                 default:
                     {
@@ -247,12 +246,13 @@ namespace PRIRORA.Ads
 
         private void heyzap_onSkippableVideo( string adState, string adTag )
         {
-            // This branch catches "hide", so the later "hide" branch never runs and
-            // onSkippableVideo_Hide is never called; any close is reported as a skip.
+            // A close is reported as a skip and as the hide.
             if( adState == "hide" )
             {
                 if( AdDelegates.onSkippableVideo_Skipped != null )
                     AdDelegates.onSkippableVideo_Skipped();
+                if( AdDelegates.onSkippableVideo_Hide != null )
+                    AdDelegates.onSkippableVideo_Hide();
             }
             else if( adState == "failed" )
             {

@@ -128,6 +128,8 @@ namespace PRIRORA.Animation
 
         public void Finish()
         {
+            if (this.m_state == State.Finished)
+                return;
             if (this.onUpdate != null)
             {
                 // Sends the remaining time as one last step so time-based onUpdate handlers reach

@@ -295,7 +295,8 @@ namespace PRIRORA.UI
 				}
 			}
 			
-			if (m_renderer != null)
+			// The scale effect needs no renderer.
+			if (m_renderer != null || m_hoverAnimType == HoverAnimTypes.POPUP_SCALE)
 			{
 				switch (m_hoverAnimType)
 				{

@@ -67,6 +67,7 @@ namespace PRIRORA.UI
 			// rendered.
 			m_screenShotPos = worldPos;
 			m_onFinish = ssDeleg;
+			m_screenShot = null;
 		}
 		#endregion
 		
@@ -83,9 +84,8 @@ namespace PRIRORA.UI
 		
 		void Update()
 		{
-			// The callback waits for the next Update after the capture. Because m_screenShot keeps
-			// the last capture, a new request made later is answered with that old image straight
-			// away.
+			// The callback waits for the next Update after the capture; a new request clears the
+			// last capture first.
 			if (m_onFinish != null && m_screenShot != null)
 			{
 				m_onFinish(m_screenShot);

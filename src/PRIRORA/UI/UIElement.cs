@@ -183,10 +183,9 @@ namespace PRIRORA.UI
 				if (spriteRend != null)
 				{
 					m_colliderCenter = Vector2.zero;
-					// Renderer bounds are already in world space, so multiplying by scale again
-					// enlarges the region for any scale other than 1.
-					m_colliderSize = new Vector2(	spriteRend.bounds.size.x * 0.5f * scaleX,
-					                             	spriteRend.bounds.size.y * 0.5f * scaleY);
+					// Renderer bounds are already in world space, so no scale is applied again.
+					m_colliderSize = new Vector2(	spriteRend.bounds.size.x * 0.5f,
+					                             	spriteRend.bounds.size.y * 0.5f);
 				}
 				else
 				{

@@ -113,14 +113,14 @@ namespace PRIRORA.UI
                     {
                         // While dragging, the hover state follows whether the finger is still over
                         // the button that was pressed.
-                        m_currButton.NotifyButtonDownIsHovering(m_currButton.IsHit((Vector2)UILib.ScreenToWorldPos(tap.position)));
+                        m_currButton.NotifyButtonDownIsHovering(m_currButton.IsHit((Vector2)m_camera.ScreenToWorldPoint(tap.position)));
                     }
                 }
                 else if (tap.phase == TouchPhase.Ended)
                 {
                     // A press succeeds only if the touch is released over the same button that
                     // received the down event. Otherwise that button is cancelled.
-                    if (m_currButton != null && m_currButton.IsHit((Vector2)UILib.ScreenToWorldPos(tap.position)))
+                    if (m_currButton != null && m_currButton.IsHit((Vector2)m_camera.ScreenToWorldPoint(tap.position)))
                     {
                         // The global callback runs before the button's own success handler, for
                         // every successful press in every scene.
@@ -196,7 +196,7 @@ namespace PRIRORA.UI
 
         public bool WillHitUIElement(Vector2 screenPos)
         {
-            Vector2 pos = (Vector2)UILib.ScreenToWorldPos(screenPos);
+            Vector2 pos = (Vector2)m_camera.ScreenToWorldPoint(screenPos);
 
             foreach (UIElement e in m_activeUIElements)
             {
@@ -256,12 +256,10 @@ namespace PRIRORA.UI
             if (element == null)
                 return;
 
-            // A button passed here is stored in both lists: it is routed as a button and also
-            // tested as an element.
+            // A button passed here is routed as a button only, so it does not block itself.
             if (element is UIButton)
                 AddButton(element as UIButton);
-
-            if (m_activeUIElements != null)
+            else if (m_activeUIElements != null)
             {
                 m_activeUIElements.Add(element);
             }
@@ -273,9 +271,8 @@ namespace PRIRORA.UI
             UIButton currBut = null;
             if (m_camera == null)
                 return null;
-            // This converts through the real camera, while the touch handling elsewhere uses
-            // UILib.ScreenToWorldPos. The two match only when the camera maps one unit to one
-            // pixel around the centre.
+            // Touches are converted through the real camera, here and in the move and release
+            // tests.
             Vector2 newPos = m_camera.ScreenToWorldPoint(position);
 
             foreach (UIButton b in m_activeUIButtons)

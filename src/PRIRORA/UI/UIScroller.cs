@@ -163,11 +163,13 @@ namespace PRIRORA.UI
             get
             {
                 float perc = 0.0f;
+                // One item (minPos equals maxPos) is always at the first item.
+                if (m_maxPos == m_minPos)
+                    return perc;
                 if (m_scrollType == ScrollTypes.LEFT_TO_RIGHT || m_scrollType == ScrollTypes.RIGHT_TO_LEFT)
                 {
                     // The result is clamped to 0..1 and inverted for LEFT_TO_RIGHT and
-                    // BOTTOM_TO_TOP, so 0 always means the first item. When minPos equals maxPos
-                    // (one item), the division is zero over zero.
+                    // BOTTOM_TO_TOP, so 0 always means the first item.
                     perc = (m_scrollRoot.transform.localPosition.x - m_minPos) / (m_maxPos - m_minPos);
                 }
                 else if (m_scrollType == ScrollTypes.BOTTOM_TO_TOP || m_scrollType == ScrollTypes.TOP_TO_BOTTOM)
