@@ -257,18 +257,18 @@ public class DataManager : Manager
 
     const string FILE_NAME = "com.pelmevel.ClumsyGolf.SaveData.bin";
 
-    Data s_data = new Data();
-    ArrayData s_arrayData = new ArrayData();
+    Data m_data = new Data();
+    ArrayData m_arrayData = new ArrayData();
     
     protected override void _Initialize(params object[] param)
     {
         s_instance = this;
 
-        s_data = new Data();
-        s_arrayData = new ArrayData();
+        m_data = new Data();
+        m_arrayData = new ArrayData();
         
-		s_data.Init();
-        s_arrayData.Init();
+		m_data.Init();
+        m_arrayData.Init();
 
         _LoadData();
 
@@ -338,20 +338,20 @@ public class DataManager : Manager
 
         switch (id)
         {
-            case DataID.High_Score:     return s_data.highestScore;
-            case DataID.CellNum:        return s_arrayData.cellNum;
-            case DataID.BGM_On:         return s_data.bgmOn;
-            case DataID.SFX_On:         return s_data.sfxOn;
-            case DataID.Coins:          return s_data.coins;
+            case DataID.High_Score:     return m_data.highestScore;
+            case DataID.CellNum:        return m_arrayData.cellNum;
+            case DataID.BGM_On:         return m_data.bgmOn;
+            case DataID.SFX_On:         return m_data.sfxOn;
+            case DataID.Coins:          return m_data.coins;
             case DataID.Puzzles:        break;
             case DataID.Stars:          break;
-            case DataID.UnlockedChars:  return s_arrayData.unlockedChars;
+            case DataID.UnlockedChars:  return m_arrayData.unlockedChars;
             case DataID.CharHighScore:  break;
-            case DataID.IsValidated: return s_data.isValidated;
-            case DataID.HasDoneTutorial: return s_data.hasDoneTutorial;
-            case DataID.TimesDone: return s_data.timesDone;
+            case DataID.IsValidated: return m_data.isValidated;
+            case DataID.HasDoneTutorial: return m_data.hasDoneTutorial;
+            case DataID.TimesDone: return m_data.timesDone;
 
-            case DataID.HasAllowedGoogleAnalytics: return s_data.hasAllowedGoogleAnalytics;
+            case DataID.HasAllowedGoogleAnalytics: return m_data.hasAllowedGoogleAnalytics;
             default:                    break;
         }
 
@@ -367,16 +367,16 @@ public class DataManager : Manager
         switch (id)
         {
             case DataID.CellNum:        break;
-            case DataID.BGM_On:        s_data.bgmOn = (bool)newVal;     break;
-            case DataID.SFX_On:        s_data.sfxOn = (bool)newVal;     break;
+            case DataID.BGM_On:        m_data.bgmOn = (bool)newVal;     break;
+            case DataID.SFX_On:        m_data.sfxOn = (bool)newVal;     break;
             case DataID.Puzzles:        break;
             case DataID.Stars:          break;
             case DataID.UnlockedChars:  break;
             case DataID.CharHighScore: break;
-            case DataID.IsValidated: s_data.isValidated = (bool)newVal; break;
-            case DataID.HasDoneTutorial: s_data.hasDoneTutorial = (bool)newVal; break;
+            case DataID.IsValidated: m_data.isValidated = (bool)newVal; break;
+            case DataID.HasDoneTutorial: m_data.hasDoneTutorial = (bool)newVal; break;
 
-            case DataID.HasAllowedGoogleAnalytics: s_data.hasAllowedGoogleAnalytics = (bool)newVal; break;
+            case DataID.HasAllowedGoogleAnalytics: m_data.hasAllowedGoogleAnalytics = (bool)newVal; break;
             default:                    break;
         }
 
@@ -390,13 +390,13 @@ public class DataManager : Manager
         switch (id)
         {
             case DataID.BGM_On:
-                s_data.bgmOn = !s_data.bgmOn;
+                m_data.bgmOn = !m_data.bgmOn;
                 if (SoundManager.Instance != null)
                 {
                 }
                 break;
             case DataID.SFX_On:
-                s_data.sfxOn = !s_data.sfxOn;
+                m_data.sfxOn = !m_data.sfxOn;
                 if (SoundManager.Instance != null)
                 {
                 }
@@ -414,14 +414,14 @@ public class DataManager : Manager
 
     public void AddRemoveCoins(int coins)
     {
-        s_data.coins += coins;
-        s_data.coins = Mathf.Clamp(s_data.coins, 0, 99999);
+        m_data.coins += coins;
+        m_data.coins = Mathf.Clamp(m_data.coins, 0, 99999);
     }
 
     public int IncrementTimesDone()
     {
-        int value = s_data.timesDone;
-        s_data.timesDone++;
+        int value = m_data.timesDone;
+        m_data.timesDone++;
 
         return value;
     }
@@ -432,7 +432,7 @@ public class DataManager : Manager
 
     public bool SaveHighScore(int recipeIndex, int score)
     {
-        int[] scores = s_arrayData.highScores;
+        int[] scores = m_arrayData.highScores;
 
         if (recipeIndex < 0 || recipeIndex >= scores.Length) return false;
 
@@ -441,14 +441,14 @@ public class DataManager : Manager
         else
             return false;
 
-        s_arrayData.highScores = scores;
+        m_arrayData.highScores = scores;
 
         return true;
     }
 
     public int GetScore(int recipeIndex)
     {
-        int[] scores = s_arrayData.highScores;
+        int[] scores = m_arrayData.highScores;
         if (recipeIndex < 0 || recipeIndex >= scores.Length) return -1;
 
         return scores[recipeIndex];
@@ -456,220 +456,220 @@ public class DataManager : Manager
 
     public void SaveStars(int recipeIndex, int stars)
     {
-        int[] s = s_arrayData.stars;
+        int[] s = m_arrayData.stars;
         if (stars > s[recipeIndex])
             s[recipeIndex] = stars;
         else
             return;
 
-        s_arrayData.stars = s;
+        m_arrayData.stars = s;
     }
 
     public int GetStars(int recipeIndex)
     {
-        if (s_arrayData.stars == null) return -1;
-        return s_arrayData.stars[recipeIndex];
+        if (m_arrayData.stars == null) return -1;
+        return m_arrayData.stars[recipeIndex];
     }
 
     public bool[] GetUnlockedChars()
     {
-        if (s_arrayData.unlockedChars == null) return new bool[20];
-        return s_arrayData.unlockedChars;
+        if (m_arrayData.unlockedChars == null) return new bool[20];
+        return m_arrayData.unlockedChars;
     }
 
     public void SaveUnlockedChars(bool[] chars)
     {
-        s_arrayData.unlockedChars = chars;
+        m_arrayData.unlockedChars = chars;
     }
 
     public int GetCharacterHighScore(int index)
     {
-        return s_arrayData.charHighScore[index];
+        return m_arrayData.charHighScore[index];
     }
 
     public void SaveCharacterHighScore(int index, int score)
     {
-        s_arrayData.charHighScore[index] = score;
+        m_arrayData.charHighScore[index] = score;
     }
 
     public int GetCoins()
     {
-        return s_data.coins;
+        return m_data.coins;
     }
 
     public void SaveCoins(int coins)
     {
-        s_data.coins = coins;
+        m_data.coins = coins;
     }
 
     public int GetHighScore()
     {
-        return s_data.highestScore;
+        return m_data.highestScore;
     }
 
     public void SaveHighScore(int score)
     {
-        s_data.highestScore = score;
+        m_data.highestScore = score;
     }
 
     public int GetCurrentCharIndex()
     {
-        return s_data.currentCharacter;
+        return m_data.currentCharacter;
     }
 
     public void SaveCurrentCharIndex(int index)
     {
-        s_data.currentCharacter = index;
+        m_data.currentCharacter = index;
     }
 
     public bool GetFirstUse()
     {
-        return s_data.firstUse;
+        return m_data.firstUse;
     }
 
     public void SaveFirstUse()
     {
-        s_data.firstUse = true;
+        m_data.firstUse = true;
     }
 
     public int GetHighScoreRound()
     {
-        return s_data.highScoreRound;
+        return m_data.highScoreRound;
     }
 
     public void SaveHighScoreRound(int round)
     {
-        s_data.highScoreRound = round;
+        m_data.highScoreRound = round;
     }
 
     public int GetTimesPlayed()
     {
-        return s_data.timesPlayed;
+        return m_data.timesPlayed;
     }
 
     public void SaveTimesPlayed(int times)
     {
-        s_data.timesPlayed = times;
+        m_data.timesPlayed = times;
     }
 
     public int GetContinueAdStarted()
     {
-        return s_data.continueAdStarted;
+        return m_data.continueAdStarted;
     }
 
     public void SaveContinueAdStarted(int times)
     {
-        s_data.continueAdStarted = times;
+        m_data.continueAdStarted = times;
     }
 
     public int GetContinueAdFinished()
     {
-        return s_data.continueAdFinished;
+        return m_data.continueAdFinished;
     }
 
     public void SaveContinueAdFinished(int times)
     {
-        s_data.continueAdFinished = times;
+        m_data.continueAdFinished = times;
     }
 
     public int GetRewardAdStarted()
     {
-        return s_data.rewardAdStarted;
+        return m_data.rewardAdStarted;
     }
 
     public void SaveRewardAdStarted(int times)
     {
-        s_data.rewardAdStarted = times;
+        m_data.rewardAdStarted = times;
     }
 
     public int GetRewardAdFinished()
     {
-        return s_data.rewardAdFinished;
+        return m_data.rewardAdFinished;
     }
 
     public void SaveRewardAdFinished(int times)
     {
-        s_data.rewardAdFinished = times;
+        m_data.rewardAdFinished = times;
     }
 
     public int GetFBStarted()
     {
-        return s_data.fbStarted;
+        return m_data.fbStarted;
     }
 
     public void SaveFBStarted(int times)
     {
-        s_data.fbStarted = times;
+        m_data.fbStarted = times;
     }
 
     public int GetFBFinished()
     {
-        return s_data.fbFinished;
+        return m_data.fbFinished;
     }
 
     public void SaveFBFinished(int times)
     {
-        s_data.fbFinished = times;
+        m_data.fbFinished = times;
     }
 
     public int GetShopTimes()
     {
-        return s_data.shopTimes;
+        return m_data.shopTimes;
     }
 
     public void SaveShopTimes(int times)
     {
-        s_data.shopTimes = times;
+        m_data.shopTimes = times;
     }
 
     public int GetAchievementTimes()
     {
-        return s_data.achievementTimes;
+        return m_data.achievementTimes;
     }
 
     public void SaveAchievementTimes(int times)
     {
-        s_data.achievementTimes = times;
+        m_data.achievementTimes = times;
     }
 
     public int GetLeaderboardTimes()
     {
-        return s_data.leaderboardTimes;
+        return m_data.leaderboardTimes;
     }
 
     public void SaveLeaderboardTimes(int times)
     {
-        s_data.leaderboardTimes = times;
+        m_data.leaderboardTimes = times;
     }
 
     public int GetLanguageIndex()
     {
-        return s_data.languageIndex;
+        return m_data.languageIndex;
     }
 
     public void SaveLanguageIndex(int index)
     {
-        s_data.languageIndex = index;
+        m_data.languageIndex = index;
     }
 
     public bool GetBGMOn()
     {
-        return s_data.bgmOn;
+        return m_data.bgmOn;
     }
 
     public void SaveBGMOn(bool bgm)
     {
-        s_data.bgmOn = bgm;
+        m_data.bgmOn = bgm;
     }
 
     public bool GetSoundOn()
     {
-        return s_data.sfxOn;
+        return m_data.sfxOn;
     }
 
     public void SaveSoundOn(bool sound)
     {
-        s_data.sfxOn = sound;
+        m_data.sfxOn = sound;
     }
 
     #endregion
@@ -678,13 +678,13 @@ public class DataManager : Manager
 
     public bool HasStarOnLevel(int level)
     {
-        if (level < 1 || level > 4 || s_arrayData.stars == null) return false;
+        if (level < 1 || level > 4 || m_arrayData.stars == null) return false;
 
         level--;
 
         for (int i = (level * 8); i < 8 + (level * 8); i++)
         {
-            if (s_arrayData.stars[i] <= 1)
+            if (m_arrayData.stars[i] <= 1)
                 return false;
         }
         return true;
@@ -696,9 +696,9 @@ public class DataManager : Manager
         {
             int totalStars = 0;
 
-            if (s_arrayData.stars != null)
+            if (m_arrayData.stars != null)
             {
-                foreach (var item in s_arrayData.stars)
+                foreach (var item in m_arrayData.stars)
                 {
                     totalStars += _ConvertStars(item);
                 }
@@ -727,20 +727,20 @@ public class DataManager : Manager
 
     #region Character Lock/Unlock Methods
 
-    public bool HasUnlockedChar(int puzzleIndex)
+    public bool HasUnlockedChar(int charIndex)
     {
-        if (s_arrayData.unlockedChars == null) return false;
-        if (puzzleIndex < 0 || puzzleIndex > 19) return false;
+        if (m_arrayData.unlockedChars == null) return false;
+        if (charIndex < 0 || charIndex > 19) return false;
 
-        return s_arrayData.unlockedChars[puzzleIndex];
+        return m_arrayData.unlockedChars[charIndex];
     }
 
-    public void UnlockChar(int puzzleIndex)
+    public void UnlockChar(int charIndex)
     {
-        if (s_arrayData.unlockedChars == null) return;
-        if (puzzleIndex < 0 || puzzleIndex > 19) return;
+        if (m_arrayData.unlockedChars == null) return;
+        if (charIndex < 0 || charIndex > 19) return;
 
-        s_arrayData.unlockedChars[puzzleIndex] = true;
+        m_arrayData.unlockedChars[charIndex] = true;
     }
 
     #endregion
@@ -773,8 +773,8 @@ public class DataManager : Manager
             {
                 using (BinaryWriter w = new BinaryWriter(file))
                 {
-                    SaveTool.WriteStruct<ArrayData>(w, ref s_arrayData);
-                    SaveTool.Write(w, _ConvertStructToBytes(s_data));
+                    SaveTool.WriteStruct<ArrayData>(w, ref m_arrayData);
+                    SaveTool.Write(w, _ConvertStructToBytes(m_data));
 
                     w.Close();
                 }
@@ -801,11 +801,11 @@ public class DataManager : Manager
             {
                 using (BinaryReader r = new BinaryReader(file))
                 {
-                    LoadTool.ReadStruct<ArrayData>(r, ref s_arrayData);
+                    LoadTool.ReadStruct<ArrayData>(r, ref m_arrayData);
 
                     byte[] dataBytes = null;
-                    LoadTool.Read(r, out dataBytes, _ConvertStructToBytes(s_data).Length);
-                    s_data = _ConvertBytesToStructData(dataBytes);
+                    LoadTool.Read(r, out dataBytes, _ConvertStructToBytes(m_data).Length);
+                    m_data = _ConvertBytesToStructData(dataBytes);
 
                     r.Close();
                 }

@@ -177,7 +177,7 @@ public class GameManager : Manager {
 	private float m_camSizeScaled = 0.0f;
 	
 	private float m_largeTiming = 0.0f;
-	private float m_smallTiming = 0.0f;
+	private float m_mediumTiming = 0.0f;
 	
 	private float m_alphaTarget = 0.0f;
 	
@@ -721,21 +721,21 @@ public class GameManager : Manager {
 			}
 			
 			if (m_starSetM != null) {
-				if (m_smallTiming < 0.0f) {
+				if (m_mediumTiming < 0.0f) {
 					for (int i = 0; i < m_starSetM.childCount; ++i) {
 						m_starSetM.GetChild(i).localScale = new Vector3(m_starSetM.GetChild(i).localScale.x + m_starsMediumScaling * dt, m_starSetM.GetChild(i).localScale.y + m_starsMediumScaling * dt, m_starSetM.GetChild(i).localScale.z + m_starsMediumScaling * dt);
 					}
 				}
 				
 				else {
-					m_smallTiming -= dt;
+					m_mediumTiming -= dt;
 				}
 				
 				if (m_starsMediumScaling > 0.0f) {
 					if (m_starSetM.GetChild(0).localScale.x > 1.0f) {
 						for (int i = 0; i < m_starSetM.childCount; ++i) {
 							m_starSetM.GetChild(i).localScale = Vector3.zero;
-							m_smallTiming = 0.25f;
+							m_mediumTiming = 0.25f;
 						}
 					}
 				}

@@ -99,12 +99,12 @@ public class LanguageManager : Manager
 
         // The saved int is cast straight to LanguageID without a range check, so it must come from
         // a value this class saved earlier.
-        LanguageID cp = (LanguageID)DataManager.Instance.GetLanguageIndex();
+        LanguageID savedLanguage = (LanguageID)DataManager.Instance.GetLanguageIndex();
 
         // Only the screen prefab varies with the saved language. Simplified and Traditional
         // Chinese share one prefab, and every language without its own case falls to
         // OtherLanguageScreen.
-        switch (cp)
+        switch (savedLanguage)
         {
             case LanguageManager.LanguageID.Eng:
                 m_languageObj = ResourceLoader.GetResource(PrefabID.LanguageScreen);
@@ -141,10 +141,10 @@ public class LanguageManager : Manager
                                                          m_languageObj.transform.localScale.z * m_defaultScale.z);
 
         //Set title text
-        m_languageObj.transform.FindChild("options text over").GetComponent<TextMesh>().text = TextParam.LanguageText(cp);
+        m_languageObj.transform.FindChild("options text over").GetComponent<TextMesh>().text = TextParam.LanguageText(savedLanguage);
         // Both title meshes get the same string. The "over" mesh is a second layer drawn with the
         // plain one.
-        m_languageObj.transform.FindChild("options text").GetComponent<TextMesh>().text = TextParam.LanguageText(cp);
+        m_languageObj.transform.FindChild("options text").GetComponent<TextMesh>().text = TextParam.LanguageText(savedLanguage);
 
         //ENG
         m_engButton = UILib.AddDefaultButton(m_languageObj.transform.FindChild("button root/eng"),
@@ -250,8 +250,8 @@ public class LanguageManager : Manager
 
         // Confirm runs before highlight. It saves the loaded index back to the device and builds
         // the title screen in that language, and only then is that flag shown as on.
-        _ConfirmLanguageTo(cp);
-        _SetLanguageTo(cp);
+        _ConfirmLanguageTo(savedLanguage);
+        _SetLanguageTo(savedLanguage);
 
         // FindChild returns null when the child is missing. In that case .gameObject throws before
         // the null check below is reached, so the prefab must contain "bg_language".

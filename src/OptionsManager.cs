@@ -8,7 +8,7 @@ public class OptionsManager : Manager
   /// Assigned only as the last step of _Initialize, so a non-null value means every button below
   /// has been wired.
   /// </summary>
-  private OptionsManager s_manager = null;
+  private OptionsManager m_manager = null;
   private GameObject      m_optionsScreenObj = null;
   private LanguageManager.LanguageID m_currentLanguage = LanguageManager.LanguageID.Eng;
   private UIButton m_privacyButton = null;
@@ -27,7 +27,7 @@ public class OptionsManager : Manager
 
   protected override Boolean _HasInitialized()
   {
-    if (s_manager != null)
+    if (m_manager != null)
       return true;
 
     return false;
@@ -103,7 +103,7 @@ public class OptionsManager : Manager
 
     // Set last so a failure part way through leaves _HasInitialized false and the scene does not
     // finish initializing.
-    s_manager = this;
+    m_manager = this;
   }
 
   protected override void _Update(float dt)

@@ -4,7 +4,7 @@ using PRIRORA.UI;
 
 public class QuitManager : Manager 
 {
-  private QuitManager s_manager = null;
+  private QuitManager m_manager = null;
   private GameObject m_quitObject = null;
   private LanguageManager.LanguageID m_currentLanguage = LanguageManager.LanguageID.Eng;
   private UIButton m_yesButton = null;
@@ -18,7 +18,7 @@ public class QuitManager : Manager
 
   protected override Boolean _HasInitialized()
   {
-    if (s_manager != null)
+    if (m_manager != null)
       return true;
     
     return false;
@@ -31,7 +31,7 @@ public class QuitManager : Manager
 
     _CreateQuitConfirm();
 
-    s_manager = this;
+    m_manager = this;
   }
 
   // ----------------

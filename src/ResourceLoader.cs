@@ -14,7 +14,7 @@ public class ResourceLoader : Manager {
     static Dictionary<ResourcePack, ResourceManager> s_resourceManagerDictionary = null;
     bool m_isInitialized = false;
 
-    static bool m_isLoading = false;
+    static bool s_isLoading = false;
 
     #endregion -- variables --
 
@@ -70,7 +70,7 @@ public class ResourceLoader : Manager {
         }
         if (manager != null) {
             // Sticky OR: one pending pack keeps the loading flag true until the list empties.
-            m_isLoading = m_isLoading || !manager.HasInitialized();
+            s_isLoading = s_isLoading || !manager.HasInitialized();
             manager.Initialize();
         }
     }
@@ -105,8 +105,8 @@ public class ResourceLoader : Manager {
                     break;
                 }
             }
-            if (m_isLoading && s_resourceManagerLoadingList.Count == 0) {
-                m_isLoading = false;
+            if (s_isLoading && s_resourceManagerLoadingList.Count == 0) {
+                s_isLoading = false;
             }
         }
     }
@@ -117,7 +117,7 @@ public class ResourceLoader : Manager {
 
     public static bool HasFinishedLoading {
         get {
-            return (m_isLoading == false);
+            return (s_isLoading == false);
         }
     }
 

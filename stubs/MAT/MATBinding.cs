@@ -19,7 +19,7 @@ namespace MATSDK
         /// <summary>How many times MeasureSession was called.</summary>
         public static int SessionCount { get; private set; }
 
-        public static void Init(string advertiserId, string referralUrl)
+        public static void Init(string advertiserId, string conversionKey)
         {
             _Print("init " + advertiserId);
         }

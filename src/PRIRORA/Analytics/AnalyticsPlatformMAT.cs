@@ -8,7 +8,7 @@ namespace PRIRORA.Analytics
     public class AnalyticsPlatformMAT : AnalyticsPlatformBase
     {
         private GameObject m_matObj;
-        private bool m_hasInitialize;
+        private bool m_hasInitialized;
 
         public override void TrackEvent(string eventID, Dictionary<string, string> parameters)
         {
@@ -25,15 +25,15 @@ namespace PRIRORA.Analytics
             this.m_matObj = new GameObject("MobileAppTracker");
             this.m_matObj.AddComponent<MATDelegate>();
 
-            string referralUrl = string.Empty;
-            // An optional first init argument is used as the referral URL; a non-string value
+            string conversionKey = string.Empty;
+            // An optional first init argument is used as the conversion key; a non-string value
             // turns into null through the as cast.
             if (param != null && param.Length > 0 && param[0] != null)
             {
-                referralUrl = param[0] as string;
+                conversionKey = param[0] as string;
             }
 
-            MATBinding.Init(android_ID, referralUrl);
+            MATBinding.Init(android_ID, conversionKey);
 
             MATBinding.SetPackageName("com.example.clumsyGolf");
             MATBinding.SetDelegate(true);
@@ -44,12 +44,12 @@ namespace PRIRORA.Analytics
 
             // The flag is set only after every MAT call above returns, so an exception in setup
             // leaves it reporting not initialized.
-            this.m_hasInitialize = true;
+            this.m_hasInitialized = true;
         }
 
         protected override bool _HasInitialized()
         {
-            return this.m_hasInitialize;
+            return this.m_hasInitialized;
         }
 
         protected override void _Dispose()

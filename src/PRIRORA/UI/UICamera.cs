@@ -61,11 +61,11 @@ namespace PRIRORA.UI
 		/**************************************************/
 		#region ScreenShot Functions
 		/**************************************************/
-		public void StartScreenShot(Rect worldPos, OnScreenShotDone ssDeleg)
+		public void StartScreenShot(Rect screenRect, OnScreenShotDone ssDeleg)
 		{
 			// Only records the request. The capture happens in OnPostRender once this camera has
 			// rendered.
-			m_screenShotPos = worldPos;
+			m_screenShotPos = screenRect;
 			m_onFinish = ssDeleg;
 			m_screenShot = null;
 		}

@@ -124,8 +124,8 @@ namespace PRIRORA.UI
                     {
                         // The global callback runs before the button's own success handler, for
                         // every successful press in every scene.
-                        if (m_bpsDeleg != null)
-                            m_bpsDeleg();
+                        if (s_buttonSuccessDeleg != null)
+                            s_buttonSuccessDeleg();
                         m_currButton.NotifyButtonPressSuccess();
                         // This null check is repeated because the success handler may itself clear
                         // the current button.
@@ -176,10 +176,10 @@ namespace PRIRORA.UI
         /// Static, so a single callback is shared by every UIManager. Setting it again replaces the
         /// previous one.
         /// </summary>
-        static OnButtonPressSuccess m_bpsDeleg = null;
+        static OnButtonPressSuccess s_buttonSuccessDeleg = null;
         public static void SetButtonSuccessDelegate(OnButtonPressSuccess deleg)
         {
-            m_bpsDeleg = deleg;
+            s_buttonSuccessDeleg = deleg;
         } // SetButtonSuccessDelegate
 
         public bool WillHitUIElement()
@@ -219,10 +219,10 @@ namespace PRIRORA.UI
         /// </summary>
         public void Finalize(GameObject sceneRootObj)
         {
-            Transform[] colliders = sceneRootObj.GetComponentsInChildren<Transform>();
-            if (colliders != null)
+            Transform[] transforms = sceneRootObj.GetComponentsInChildren<Transform>();
+            if (transforms != null)
             {
-                foreach (Transform t in colliders)
+                foreach (Transform t in transforms)
                 {
                     if (t == null || t.gameObject == null)
                         continue;
