@@ -156,13 +156,13 @@ public class Main : MonoBehaviour {
 
         if ((Camera.main != null) && Camera.main.isOrthoGraphic) {
             // Half the pixel height makes one world unit equal one screen pixel.
-            Camera.main.orthographicSize = (float)Screen.height * 0.5f;
+            Camera.main.orthographicSize = Screen.height * 0.5f;
         }
         if (UICamera.Instance != null) {
             Camera camera = UICamera.Instance.camera;
             if (camera != null) {
                 camera.isOrthoGraphic = true;
-                camera.orthographicSize = (float)Screen.height * 0.5f;
+                camera.orthographicSize = Screen.height * 0.5f;
             }
         }
 

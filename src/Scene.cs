@@ -23,8 +23,8 @@ public class Scene : Manager
 		m_root = new GameObject(ToString());
 
 		// Create managers
-		m_animManager = UtilityLib.CreateManager<AnimationManager>(this) as AnimationManager;
-		m_uiManager = UtilityLib.CreateManager<UIManager>(this) as UIManager;
+		m_animManager = UtilityLib.CreateManager<AnimationManager>(this);
+		m_uiManager = UtilityLib.CreateManager<UIManager>(this);
 
 		_InitializeScene(param);
 	}

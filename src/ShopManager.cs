@@ -1337,16 +1337,16 @@ public class ShopManager : Manager
 	}
 	private void OnOverPlay()
 	{
-		((TextMesh)m_playButton.transform.FindChild ("text over").GetComponent<TextMesh> ()).color = new Vector4 (232.0f / 255, 37.0f / 255, 30.0f / 255, 1.0f);
+		m_playButton.transform.FindChild ("text over").GetComponent<TextMesh> ().color = new Vector4 (232.0f / 255, 37.0f / 255, 30.0f / 255, 1.0f);
 		m_playButton.transform.FindChild ("text over").localPosition = new Vector3(0,0.0f,0);
-		((TextMesh)m_playButton.transform.FindChild ("text under").GetComponent<TextMesh> ()).color = new Vector4 (100.0f / 255, 0 / 255, 40.0f / 255, 1.0f);
+		m_playButton.transform.FindChild ("text under").GetComponent<TextMesh> ().color = new Vector4 (100.0f / 255, 0 / 255, 40.0f / 255, 1.0f);
 		m_playButton.transform.FindChild ("text under").localPosition = new Vector3(0,-0.05f,0);
 	}
 	private void OnOffPlay()
 	{
-		((TextMesh)m_playButton.transform.FindChild ("text over").GetComponent<TextMesh> ()).color = new Vector4 (222.0f / 255, 191.0f / 255, 36.0f / 255, 1.0f);
+		m_playButton.transform.FindChild ("text over").GetComponent<TextMesh> ().color = new Vector4 (222.0f / 255, 191.0f / 255, 36.0f / 255, 1.0f);
 		m_playButton.transform.FindChild ("text over").localPosition = new Vector3(0,0.15f,0);
-		((TextMesh)m_playButton.transform.FindChild ("text under").GetComponent<TextMesh> ()).color = new Vector4 (252.0f / 255, 144.0f / 255, 0 / 255, 1.0f);
+		m_playButton.transform.FindChild ("text under").GetComponent<TextMesh> ().color = new Vector4 (252.0f / 255, 144.0f / 255, 0 / 255, 1.0f);
 		m_playButton.transform.FindChild ("text under").localPosition = new Vector3(0,0.1f,0);
 	}
 	private void OnOverCoins()

@@ -421,26 +421,26 @@ public class TitleManager : Manager
         switch (language)
         {
 			case LanguageManager.LanguageID.Eng:
-				m_titleScreenObj = ResourceLoader.GetResource(PrefabID.TitleScreen) as GameObject;
+				m_titleScreenObj = ResourceLoader.GetResource(PrefabID.TitleScreen);
 				break;
 			case LanguageManager.LanguageID.SChi:
 			case LanguageManager.LanguageID.TChi:
-				m_titleScreenObj = ResourceLoader.GetResource(PrefabID.ChineseTitleScreen) as GameObject;
+				m_titleScreenObj = ResourceLoader.GetResource(PrefabID.ChineseTitleScreen);
 				break;
 			case LanguageManager.LanguageID.Jpn:
-				m_titleScreenObj = ResourceLoader.GetResource(PrefabID.JapaneseTitleScreen) as GameObject;
+				m_titleScreenObj = ResourceLoader.GetResource(PrefabID.JapaneseTitleScreen);
 				break;
 			case LanguageManager.LanguageID.Kor:
-				m_titleScreenObj = ResourceLoader.GetResource(PrefabID.KoreanTitleScreen) as GameObject;
+				m_titleScreenObj = ResourceLoader.GetResource(PrefabID.KoreanTitleScreen);
 				break;
 			case LanguageManager.LanguageID.Rus:
-				m_titleScreenObj = ResourceLoader.GetResource(PrefabID.RussianTitleScreen) as GameObject;
+				m_titleScreenObj = ResourceLoader.GetResource(PrefabID.RussianTitleScreen);
 				break;
 			case LanguageManager.LanguageID.Tha:
-				m_titleScreenObj = ResourceLoader.GetResource(PrefabID.ThaiTitleScreen) as GameObject;
+				m_titleScreenObj = ResourceLoader.GetResource(PrefabID.ThaiTitleScreen);
 				break;
 			default:
-				m_titleScreenObj = ResourceLoader.GetResource( PrefabID.OtherTitleScreen) as GameObject;
+				m_titleScreenObj = ResourceLoader.GetResource( PrefabID.OtherTitleScreen);
 				break;
          }
 

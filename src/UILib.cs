@@ -227,8 +227,8 @@ public static class UILib
         // World coordinates here are pixels with the origin at the screen centre. On a 1000-wide
         // screen, world x = 0 maps to screen x = 500. This relies on a UI camera whose units match
         // pixels.
-        screenPos.x = worldPosition.x + 0.5f * (float)Screen.width;
-        screenPos.y = worldPosition.y + 0.5f * (float)Screen.height;
+        screenPos.x = worldPosition.x + 0.5f * Screen.width;
+        screenPos.y = worldPosition.y + 0.5f * Screen.height;
         return screenPos;
     } // WorldToScreenPos
 
@@ -238,24 +238,24 @@ public static class UILib
     public static Vector3 ScreenToWorldPos(Vector2 screenPosition)
     {
         Vector3 worldPos = Vector3.zero;
-        worldPos.x = screenPosition.x - 0.5f * (float)Screen.width;
-        worldPos.y = screenPosition.y - 0.5f * (float)Screen.height;
+        worldPos.x = screenPosition.x - 0.5f * Screen.width;
+        worldPos.y = screenPosition.y - 0.5f * Screen.height;
         return worldPos;
     } // ScreenToWorldPos
 
     public static Vector2 WorldToScreenPos(float x, float y)
     {
         Vector2 screenPos = Vector2.zero;
-        screenPos.x = x + 0.5f * (float)Screen.width;
-        screenPos.y = y + 0.5f * (float)Screen.height;
+        screenPos.x = x + 0.5f * Screen.width;
+        screenPos.y = y + 0.5f * Screen.height;
         return screenPos;
     } // WorldToScreenPos
 
     public static Vector3 ScreenToWorldPos(float x, float y)
     {
         Vector3 worldPos = Vector3.zero;
-        worldPos.x = x - 0.5f * (float)Screen.width;
-        worldPos.y = y - 0.5f * (float)Screen.height;
+        worldPos.x = x - 0.5f * Screen.width;
+        worldPos.y = y - 0.5f * Screen.height;
         return worldPos;
     } // ScreenToWorldPos
 

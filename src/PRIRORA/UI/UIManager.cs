@@ -113,14 +113,14 @@ namespace PRIRORA.UI
                     {
                         // While dragging, the hover state follows whether the finger is still over
                         // the button that was pressed.
-                        m_currButton.NotifyButtonDownIsHovering(m_currButton.IsHit((Vector2)m_camera.ScreenToWorldPoint(tap.position)));
+                        m_currButton.NotifyButtonDownIsHovering(m_currButton.IsHit(m_camera.ScreenToWorldPoint(tap.position)));
                     }
                 }
                 else if (tap.phase == TouchPhase.Ended)
                 {
                     // A press succeeds only if the touch is released over the same button that
                     // received the down event. Otherwise that button is cancelled.
-                    if (m_currButton != null && m_currButton.IsHit((Vector2)m_camera.ScreenToWorldPoint(tap.position)))
+                    if (m_currButton != null && m_currButton.IsHit(m_camera.ScreenToWorldPoint(tap.position)))
                     {
                         // The global callback runs before the button's own success handler, for
                         // every successful press in every scene.
@@ -196,7 +196,7 @@ namespace PRIRORA.UI
 
         public bool WillHitUIElement(Vector2 screenPos)
         {
-            Vector2 pos = (Vector2)m_camera.ScreenToWorldPoint(screenPos);
+            Vector2 pos = m_camera.ScreenToWorldPoint(screenPos);
 
             foreach (UIElement e in m_activeUIElements)
             {

@@ -97,11 +97,11 @@ namespace PRIRORA.UI
                 {
                     // This gives the touch position relative to the screen centre, along the
                     // scroll axis only.
-                    screenPos = t.position.x - 0.5f * (float)Screen.width;
+                    screenPos = t.position.x - 0.5f * Screen.width;
                 }
                 else if (m_scrollType == ScrollTypes.BOTTOM_TO_TOP || m_scrollType == ScrollTypes.TOP_TO_BOTTOM)
                 {
-                    screenPos = t.position.y - 0.5f * (float)Screen.height;
+                    screenPos = t.position.y - 0.5f * Screen.height;
                 }
                 
                 if (t.phase == TouchPhase.Began)
@@ -120,7 +120,7 @@ namespace PRIRORA.UI
                         {
                             // Adding half the screen size converts the stored basis back to screen
                             // pixels before comparing it with the raw touch position.
-                            float b = m_basisTouchPos + 0.5f * (float)Screen.width;
+                            float b = m_basisTouchPos + 0.5f * Screen.width;
                             if (Mathf.Abs(b - t.position.x) > SWIPE_THRESHOLD)
                                 m_isScrolling = true;
                             else
@@ -128,7 +128,7 @@ namespace PRIRORA.UI
                         }
                         else if (m_scrollType == ScrollTypes.BOTTOM_TO_TOP || m_scrollType == ScrollTypes.TOP_TO_BOTTOM)
                         {
-                            float b = m_basisTouchPos + 0.5f * (float)Screen.height;
+                            float b = m_basisTouchPos + 0.5f * Screen.height;
                             if (Mathf.Abs(b - t.position.y) > SWIPE_THRESHOLD)
                                 m_isScrolling = true;
                             else
@@ -259,19 +259,19 @@ namespace PRIRORA.UI
                 m_contents[i].parent = m_scrollRoot;
                 if (m_scrollType == ScrollTypes.LEFT_TO_RIGHT)
                 {
-                    m_contents[i].localPosition = Vector3.right * (float)i * m_spacing;
+                    m_contents[i].localPosition = Vector3.right * i * m_spacing;
                 }
                 else if (m_scrollType == ScrollTypes.RIGHT_TO_LEFT)
                 {
-                    m_contents[i].localPosition = Vector3.right * (float)i * -m_spacing;
+                    m_contents[i].localPosition = Vector3.right * i * -m_spacing;
                 }
                 else if (m_scrollType == ScrollTypes.BOTTOM_TO_TOP)
                 {
-                    m_contents[i].localPosition = Vector3.up * (float)i * m_spacing;
+                    m_contents[i].localPosition = Vector3.up * i * m_spacing;
                 }
                 else if (m_scrollType == ScrollTypes.TOP_TO_BOTTOM)
                 {
-                    m_contents[i].localPosition = Vector3.up * (float)i * -m_spacing;
+                    m_contents[i].localPosition = Vector3.up * i * -m_spacing;
                 }
             }
         }
