@@ -15,8 +15,7 @@ public class EncryptionLib {
     }
 
     private static BitArray XOR(BitArray a, BitArray b) {
-        BitArray ArraySalad = a.Xor(b);
-        return ArraySalad;
+        return a.Xor(b);
     }
 
     private static BitArray ExpandKey(BitArray key, int length) {

@@ -202,11 +202,9 @@ namespace PRIRORA.Ads
             // inside _PrecacheAd.
             for (int iter = 0; iter < 4; ++iter)
             {
-                AdPlatformID tempID = ( AdPlatformID ) iter;
-
                 // Each platform overwrites the same shared load and fail delegates, so only one
                 // callback pair per ad type is kept.
-                _PrecacheAd( tempID, type, onLoad, onFailToLoad );
+                _PrecacheAd( ( AdPlatformID ) iter, type, onLoad, onFailToLoad );
             }
         }
 

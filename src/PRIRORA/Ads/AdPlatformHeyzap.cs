@@ -162,8 +162,7 @@ namespace PRIRORA.Ads
             // Empty remote data yields null rather than a parse of an empty string.
             if( jsonString != null && jsonString != string.Empty )
             {
-                var parsedJSON = SimpleJSON.JSON.Parse( jsonString );
-                return parsedJSON;
+                return SimpleJSON.JSON.Parse( jsonString );
             }
                 
             return null;
