@@ -22,7 +22,7 @@ namespace UnityEngine
         public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
         public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
         public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-        public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).SqrMag() < 9.99999944E-11f; }
+        public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).SqrMag() < 1E-05f * 1E-05f; }
         public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
 
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
@@ -80,7 +80,7 @@ namespace UnityEngine
         public static bool operator ==(Vector3 a, Vector3 b)
         {
             Vector3 d = a - b;
-            return d.x * d.x + d.y * d.y + d.z * d.z < 9.99999944E-11f;
+            return d.x * d.x + d.y * d.y + d.z * d.z < 1E-05f * 1E-05f;
         }
         public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 5: a round, the last chance and the results screen, played through the game as the
+/// A round, the last chance and the results screen, played through the game as the
 /// player boots it.
 /// </summary>
 public class RoundTests
